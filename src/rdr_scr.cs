@@ -19,13 +19,11 @@ namespace RdrPluginScr
  		public int SpeakText(string str){
  			// Sent at the highest priority, so this speech goes ahead of whatever PC-Talker is
  			// already saying.
- 			int result=PCTKPRead(str,"TTSPRIORITY_HIGHEST",0);
-			return result;
+ 			return PCTKPRead(str,"TTSPRIORITY_HIGHEST",0);
  		}
 
 		public int hassei(){
-			int result=PCTKGetVStatus();
-			return result;
+			return PCTKGetVStatus();
 
 		}
 
@@ -57,8 +55,7 @@ namespace RdrPluginScr
 		}
 
 		public uint hassei(){
-			uint result= nvdaController_isSpeaking();
-			return result;
+			return nvdaController_isSpeaking();
 		}
 
 		public static bool IsRunning ()
